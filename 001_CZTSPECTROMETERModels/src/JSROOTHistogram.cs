@@ -11,7 +11,7 @@ namespace CZT_SPECTROMETER.Models
     {
         /// <summary>
         /// Bins must hold at least one value, because the statistics box reads the first and last
-        /// bin and takes an average.
+        /// bin.
         /// </summary>
         public JSROOTHistogram(Histogram histogram)
         {
@@ -51,7 +51,7 @@ namespace CZT_SPECTROMETER.Models
             fContour = new object[] { };
             fSumw2 = new object[] { };
             fOption = "";
-            fFunctions = new Ffunctions(bins);
+            fFunctions = new Ffunctions(bins, histogram.Min, histogram.Max);
             fBufferSize = 0;
             fBuffer = new object[] { };
             fBinStatErrOpt = 0;
@@ -166,11 +166,11 @@ namespace CZT_SPECTROMETER.Models
         /// </summary>
         public class Ffunctions
         {
-            public Ffunctions(int[] histo)
+            public Ffunctions(int[] histo, int min, int max)
             {
                 _typename = "TList";
                 name = "TList";
-                arr = new Arr[] {new Arr(histo) };
+                arr = new Arr[] {new Arr(histo, min, max) };
                 opt = new string[] {"brNDC"};
             }
 
@@ -185,7 +185,7 @@ namespace CZT_SPECTROMETER.Models
         /// </summary>
         public class Arr
         {
-            public Arr(int[] histo)
+            public Arr(int[] histo, int min, int max)
             {
                 _typename = "TPaveStats";
                 fUniqueID = 0;
@@ -219,7 +219,7 @@ namespace CZT_SPECTROMETER.Models
                 fLabel = "";
                 fLongest = 24;
                 fMargin = 0.05f;
-                fLines = new Flines(histo);
+                fLines = new Flines(histo, min, max);
                 fOptFit = 0;
                 fOptStat = 1111;
                 fFitFormat = "5.4g";
@@ -273,21 +273,23 @@ namespace CZT_SPECTROMETER.Models
         public class Flines
         {
             /// <summary>
-            /// An empty array throws here, because Average and histo[0] both need at least one
-            /// element.
+            /// An empty array throws here, because histo[0] needs at least one element.
             /// </summary>
-            public Flines(int[] histo)
+            public Flines(int[] histo, int min, int max)
             {
                 _typename = "TList";
                 name = "TList";
-                // Mean is the average count per bin, not a mean position along the axis, so bins
-                // 3, 0 and 7 give a mean of 3.333. Underflow and overflow show the first and last
+                // Mean is the count-weighted mean of the range bins' centres along the axis from min
+                // to max, 0 when they are empty. Underflow and overflow show the first and last
                 // stored bins.
+                var width = (max - min) / (double)(histo.Length - 2);
+                var counts = histo.Skip(1).Take(histo.Length - 2);
+                var mean = counts.Sum() == 0 ? 0 : counts.Select((count, i) => count * (min + (i + 0.5) * width)).Sum() / counts.Sum();
                 arr = new Arr1[]
                 {
                     new Arr1("Spectrum", 0.0368f, 0.0368f),
                     new Arr1("Entries\t=\t" + histo.Sum(), 0f, 0.04f),
-                    new Arr1("Mean\t=\t" + histo.Average(), 0f, 0.04f),
+                    new Arr1("Mean\t=\t" + mean, 0f, 0.04f),
                     new Arr1("Underflow\t=\t" + histo[0], 0f, 0.04f),
                     new Arr1("Owerflow\t=\t" + histo[histo.Length-1], 0f, 0.04f)
                 };
