@@ -40,7 +40,7 @@ namespace CZT_SPECTROMETER.Common
             namedPipe = "net.pipe://localhost/CZT_SPECTROMETER/" + namedPipe;
             // Replies above 300000 bytes are rejected, which caps the size of a histogram or event
             // log fetched in one call.
-            var client = new ChannelFactory<T>(new NetNamedPipeBinding()
+            var factory = new ChannelFactory<T>(new NetNamedPipeBinding()
             {
                 MaxReceivedMessageSize = 300000,
                 OpenTimeout = TimeSpan.FromMinutes(1),
@@ -48,7 +48,7 @@ namespace CZT_SPECTROMETER.Common
                 CloseTimeout = TimeSpan.FromMinutes(1)
             },
             new EndpointAddress(namedPipe));
-            return client.CreateChannel();
+            return factory.CreateChannel();
         }
     }
 }
